@@ -8,7 +8,6 @@ using UnityEngine.SceneManagement;
 
 public static class Host
 {
-    static GameObject finishPanel;
     static Gamemanagerscript game;
     static bool quit;
 
@@ -82,7 +81,7 @@ public static class Host
             ball.GetComponent<MeshRenderer>().enabled = false;
             field.SetValue(wall, ball);
         }
-        finishPanel = new GameObject("finish panel");
+        var finishPanel = new GameObject("finish panel");
         Thing("finish", 0, 0, 22).AddComponent<Finish>().finishpanel = finishPanel;
         scorer.point = finishPanel;
         var points = new GameObject("points");
@@ -102,7 +101,7 @@ public static class Host
             var t = o.transform;
             screen += $"\n{o.name} {t.position:0.#}" + (t.eulerAngles != default ? $" turned {t.eulerAngles:0.#}" : "")
                 + (o.GetComponent<MeshRenderer>()?.material.color == Color.red ? " red" : "")
-                + (o == finishPanel ? ": " + t.GetChild(0).GetComponent<TextMeshProUGUI>().text : "");
+                + (o == game.finishgamepanel ? ": " + t.GetChild(0).GetComponent<TextMeshProUGUI>().text : "");
         }
         return screen;
     }
