@@ -45,14 +45,14 @@ public class CourseTests
 
     [Fact]
     public void TheSpinnerTurnsAndStopsWhilePaused() =>
-        Assert.Contains("spinner <0, 0, 6> turned <0, 18, 0>", Run("play", "4", "esc", "5")[^1]);
+        Assert.Contains("spinner <0, 0, 6> turned <0, 24, 0>", Run("play", "4", "esc", "5", "esc", "2")[^1]);
 
     [Fact]
     public void TheDropperShowsAndFallsAfterThreeSeconds()
     {
-        var screens = Run("play", "28", "2");
-        Assert.DoesNotContain("dropper", screens[^2]);
-        Assert.Contains("dropper <2, 9", screens[^1]);
+        var screens = Run("play", "28", "2", "retry");
+        Assert.DoesNotContain("dropper", screens[^3] + screens[^1]);
+        Assert.Contains("dropper <2, 9", screens[^2]);
     }
 
     [Fact]

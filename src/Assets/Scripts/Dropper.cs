@@ -15,6 +15,7 @@ public class Dropper : MonoBehaviour
         rigidbody = GetComponent<Rigidbody>();
         renderer.enabled = false;
         rigidbody.useGravity = false;
+        neededTime += Time.time;
     }
 
 

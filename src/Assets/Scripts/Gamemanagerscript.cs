@@ -19,7 +19,7 @@ public class Gamemanagerscript : MonoBehaviour
         // Escape key to pause in the game
         if(Input.GetKeyDown(KeyCode.Escape))
         {
-            if(isopen)
+            if(!isopen)
             {
                 opengamepanel();
             }
@@ -35,6 +35,7 @@ public class Gamemanagerscript : MonoBehaviour
         //when it is opened can not open finish panel
         finishgamepanel.SetActive(false);
         MenuPanel.SetActive(true);
+        isopen = true;
         Time.timeScale = 0.0f;
     }
 
@@ -42,6 +43,7 @@ public class Gamemanagerscript : MonoBehaviour
     {
         
         MenuPanel.SetActive(false);
+        isopen = false;
         Time.timeScale = 1.0f;
     }
 
