@@ -22,8 +22,8 @@ public class Mover : MonoBehaviour
 
     void MoveSet()
     {
-        float xValue = UnityEngine.Input.GetAxis("Horizontal") * Time.deltaTime * moveSpeed;
-        float zValue = UnityEngine.Input.GetAxis("Vertical") * Time.deltaTime * moveSpeed;
+        float xValue = Input.GetAxis("Horizontal") * Time.deltaTime * moveSpeed;
+        float zValue = Input.GetAxis("Vertical") * Time.deltaTime * moveSpeed;
         transform.Translate(xValue, 0, zValue);
     }
 }
